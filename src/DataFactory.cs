@@ -161,14 +161,14 @@ namespace IxviTra.Adapter.BizComponent.OMP
         }
 
         /// <summary>
-        /// Charge lines for an item, excluding rows with a non-null IsDel other than "0". For order
+        /// Charge lines for an item, excluding rows with a non-null IsDel other than 0. For order
         /// status "SC", only lines without a real charge number are kept, meaning a blank ChargeNo
         /// or "0", so lines already charged are not charged twice.
         /// </summary>
         public static IEnumerable<MedItemChargeEntity> GetMedItemCharegListByItemNo(Database ctx, string itemNo,string orderStatus)
         {
             string sql = string.Format(@"SELECT * FROM HealthCare.dbo.MedItemCharge WHERE ItemNo='{0}'", SqlEscape(itemNo));
-            IEnumerable<MedItemChargeEntity> returnValue= SqlDataAccess.ExecuteSqlStringAccessor<MedItemChargeEntity>(ctx, sql).Where(n => !n.IsDel.HasValue || n.IsDel.Equals("0"));
+            IEnumerable<MedItemChargeEntity> returnValue= SqlDataAccess.ExecuteSqlStringAccessor<MedItemChargeEntity>(ctx, sql).Where(n => !n.IsDel.HasValue || n.IsDel.Equals(0));
             if(orderStatus == "SC")
             {
                 returnValue = returnValue.Where(n => string.IsNullOrWhiteSpace(n.ChargeNo) || n.ChargeNo.Equals("0"));
