@@ -109,8 +109,8 @@ namespace IxviTra.Adapter.BizComponent.OMP.Tests
         public void GetMedItemCharegListKeepsLinesNotDeletedAndForScThoseNotCharged()
         {
             HealthCare.Exec(@"INSERT INTO dbo.MedItemCharge (ChargeID, ItemNo, IsDel, ChargeNo) VALUES
-                (@p0, @p5, NULL, NULL), (@p1, @p5, 0, '0'), (@p2, @p5, 1, NULL), (@p3, @p5, 0, 'CN1'), (@p4, @p5, NULL, ' ')",
-                "L1a", "L1b", "L1c", "L1d", "L1e", "IL1");
+                (@p0, @p5, NULL, NULL), (@p1, @p5, @p6, @p7), (@p2, @p5, @p8, NULL), (@p3, @p5, @p6, @p9), (@p4, @p5, NULL, @p10)",
+                "L1a", "L1b", "L1c", "L1d", "L1e", "IL1", 0, "0", 1, "CN1", " ");
             Assert.Equal(new[] { "L1a", "L1b", "L1e" },
                 DataFactory.GetMedItemCharegListByItemNo(Db, "IL1", "SC").Select(n => n.ChargeID).OrderBy(n => n));
             Assert.Equal(new[] { "L1a", "L1b", "L1d", "L1e" },
@@ -128,8 +128,8 @@ namespace IxviTra.Adapter.BizComponent.OMP.Tests
         public void SaveChargeDataWritesTheChargeAndMarksItemOrderAndListedLines()
         {
             Item("S1");
-            HealthCare.Exec("INSERT INTO dbo.MedItemCharge (ChargeID, ItemNo, ChargeNo) VALUES (@p0, @p3, NULL), (@p1, @p3, NULL), (@p2, @p3, 'OLD')",
-                "S1a", "S1b", "S1c", "IS1");
+            HealthCare.Exec("INSERT INTO dbo.MedItemCharge (ChargeID, ItemNo, ChargeNo) VALUES (@p0, @p3, NULL), (@p1, @p3, NULL), (@p2, @p3, @p4)",
+                "S1a", "S1b", "S1c", "IS1", "OLD");
             DataTemp temp = new DataTemp();
             temp.MedChargeEntity = new MedChargeEntity
             {
