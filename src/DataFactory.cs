@@ -165,7 +165,7 @@ namespace IxviTra.Adapter.BizComponent.OMP
         /// status "SC", only lines without a real charge number are kept, meaning a blank ChargeNo
         /// or "0", so lines already charged are not charged twice.
         /// </summary>
-        public static IEnumerable<MedItemChargeEntity> GetMedItemCharegListByItemNo(Database ctx, string itemNo,string orderStatus)
+        public static IEnumerable<MedItemChargeEntity> GetMedItemChargeListByItemNo(Database ctx, string itemNo,string orderStatus)
         {
             string sql = string.Format(@"SELECT * FROM HealthCare.dbo.MedItemCharge WHERE ItemNo='{0}'", SqlEscape(itemNo));
             IEnumerable<MedItemChargeEntity> returnValue= SqlDataAccess.ExecuteSqlStringAccessor<MedItemChargeEntity>(ctx, sql).Where(n => !n.IsDel.HasValue || n.IsDel.Equals(0));

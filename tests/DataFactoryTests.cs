@@ -106,15 +106,15 @@ namespace IxviTra.Adapter.BizComponent.OMP.Tests
         }
 
         [Fact]
-        public void GetMedItemCharegListKeepsLinesNotDeletedAndForScThoseNotCharged()
+        public void GetMedItemChargeListKeepsLinesNotDeletedAndForScThoseNotCharged()
         {
             HealthCare.Exec(@"INSERT INTO dbo.MedItemCharge (ChargeID, ItemNo, IsDel, ChargeNo) VALUES
                 (@p0, @p5, NULL, NULL), (@p1, @p5, @p6, @p7), (@p2, @p5, @p8, NULL), (@p3, @p5, @p6, @p9), (@p4, @p5, NULL, @p10)",
                 "L1a", "L1b", "L1c", "L1d", "L1e", "IL1", 0, "0", 1, "CN1", " ");
             Assert.Equal(new[] { "L1a", "L1b", "L1e" },
-                DataFactory.GetMedItemCharegListByItemNo(Db, "IL1", "SC").Select(n => n.ChargeID).OrderBy(n => n));
+                DataFactory.GetMedItemChargeListByItemNo(Db, "IL1", "SC").Select(n => n.ChargeID).OrderBy(n => n));
             Assert.Equal(new[] { "L1a", "L1b", "L1d", "L1e" },
-                DataFactory.GetMedItemCharegListByItemNo(Db, "IL1", "NW").Select(n => n.ChargeID).OrderBy(n => n));
+                DataFactory.GetMedItemChargeListByItemNo(Db, "IL1", "NW").Select(n => n.ChargeID).OrderBy(n => n));
         }
 
         [Fact]
@@ -142,7 +142,7 @@ namespace IxviTra.Adapter.BizComponent.OMP.Tests
             temp.MedItem = DataFactory.GetMedItemByItemNo(Db, "IS1");
             temp.MedItem.ChargeNo = "NS1";
             temp.MedItem.UpdateUser = "U1";
-            temp.List = DataFactory.GetMedItemCharegListByItemNo(Db, "IS1", "SC").Where(n => n.ChargeID != "S1c")
+            temp.List = DataFactory.GetMedItemChargeListByItemNo(Db, "IS1", "SC").Where(n => n.ChargeID != "S1c")
                 .Select(n => { n.ChargeNo = "NS1"; n.IsCharge = "1"; return n; });
             using (TransactionScope scope = new TransactionScope())
             {
