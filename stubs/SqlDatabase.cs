@@ -45,7 +45,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.Sql
                 || dbType == DbType.StringFixedLength || dbType == DbType.AnsiStringFixedLength)
             {
                 parameter.NpgsqlDbType = NpgsqlDbType.Unknown;
-                parameter.Value = value == null ? (object)DBNull.Value : Convert.ToString(value, CultureInfo.InvariantCulture);
+                parameter.Value = value == null ? DBNull.Value : Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
     }
